@@ -201,6 +201,11 @@ public class Movement : MonoBehaviour {
 		
 	}
 
+	public void GenEnemy()
+	{
+		levelManager.Instance.Enem.SetActive(true);
+	}
+
 	public void ResumeMovement()
 	{
 		StopTyre = false;

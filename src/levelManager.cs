@@ -53,7 +53,17 @@ public GameObject[] levelsinScene;
 	public GameObject[] enems;
 	// Update is called once per frame
 	void Update () {
-
+		if(timeforLevel>0)
+		{
+			timeforLevel-=Time.deltaTime;
+			Minutes=(int)timeforLevel/60;
+			Seconds=(int)timeforLevel%60;
+			TimerText.text=ScoreManager.Instance.GetTimeString((int)timeforLevel);
+			if(timeforLevel<=0)
+			{
+				StopTimer();
+			}
+		}
 	}
 
 	public void AlertCrowds()

@@ -41,7 +41,7 @@ public class zoommanager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// At 0.1 or below, the scope closes and the zoom button returns.
-		if(Slider.GetComponent<Scrollbar>().value<=0.1 &&GUIManager.Instance.Zoomimg!=null)
+		if(Slider.GetComponent<Scrollbar>().value<=0.1f &&GUIManager.Instance.Zoomimg!=null)
 		{
 			GUIManager.Instance.Zoomimg.SetActive(false);
 			GUIManager.Instance.zoomBtn.SetActive(true);
