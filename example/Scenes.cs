@@ -50,7 +50,8 @@ public static class Scenes
     // Scene 2: the player on a roof, the level manager, six levels (switched on by levelManager.Start) and the scenery.
     static void Game()
     {
-        GameObject player = Make("Player", null, true, 0, 0, 10);
+        GameObject player = Make("Player", null);
+        player.transform.position = new Vector3(0, 10, 0);
         player.tag = "Player";
         player.AddComponent<Camera>();
         Guns guns = player.AddComponent<Guns>();
@@ -173,14 +174,14 @@ public static class Scenes
         return vehicle;
     }
 
-    static GameObject Make(string name, GameObject parent, bool shown = true, float x = 0, float z = 0, float y = 0)
+    static GameObject Make(string name, GameObject parent, bool shown = true, float x = 0, float z = 0)
     {
         GameObject made = new GameObject(name);
         if (parent != null)
         {
             made.transform.parent = parent.transform;
         }
-        made.transform.position = new Vector3(x, y, z);
+        made.transform.position = new Vector3(x, 0, z);
         made.SetActive(shown);
         return made;
     }

@@ -56,7 +56,13 @@ public class JobTests : Game
     [Fact]
     public void Playing_a_mission_loads_its_level()
     {
-        StartMission(4);
+        PlayerPrefs.SetInt("UnlockedLevels", 4);
+        Scenes.Boot();
+        Play("OnPlayInMenu", "rightArrowCLick", "rightArrowCLick", "rightArrowCLick");
+        Sounds[3].Play();
+        Gui.PlayGame();
+        Assert.True(Gui.LoadingImg.activeSelf);
+        Scenes.Wait(0.1f);
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(new[] { 3 }, Enumerable.Range(0, 6).Where(i => levelManager.Instance.levelsinScene[i].activeSelf));
         Assert.Equal(2, levelManager.Instance.enemiesNum);
