@@ -220,10 +220,10 @@ public static class Scenes
         }
         else
         {
+            const BindingFlags button = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
             MonoBehaviour handler = new MonoBehaviour[] { GUIManager.Instance, SoundManager.Instance, zoommanager.Instance }
-                .FirstOrDefault(b => b.GetType().GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null)
-                ?? throw new ArgumentException("no button calls " + words[0]);
-            handler.GetType().GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).Invoke(handler, null);
+                .FirstOrDefault(b => b.GetType().GetMethod(words[0], button) != null) ?? throw new ArgumentException("no button calls " + words[0]);
+            handler.GetType().GetMethod(words[0], button).Invoke(handler, null);
         }
         Engine.Frame(FrameTime);
     }
