@@ -221,7 +221,7 @@ public class Crowd : MonoBehaviour
     }
     public void Running()
     {
-        if(!pA||!pB||!pC||!pD)
+        if(!pA&&!pB&&!pC&&!pD)
         {
             pA = true;
         }

@@ -283,7 +283,6 @@ public class GUIManager : MonoBehaviour
         SoundManager.Instance.onButtonClick();
         Inoptions = true;
         StopScene = true;
-        SoundManager.Instance.onButtonClick();
         GameManager.Instance.mainstate = GameManager.MainStates.OPTIONS;
     }
     public void BackinGame()

@@ -94,6 +94,7 @@ public class JobTests : Game
     public void A_shot_kills_an_unarmed_target_and_alerts_everyone()
     {
         StartMission(1);
+        Scenes.Wait(10);
         Shoot("Carl");
         Enemies carl = Find<Enemies>("Carl");
         Assert.True(carl.isDead);
@@ -101,6 +102,10 @@ public class JobTests : Game
         Assert.True(levelManager.Instance.CallOnce);
         Assert.Equal(4, Anim("Ann", "CrowdState"));
         Assert.True(Sounds[3].isPlaying);
+        // Past her first waypoint, she runs on to the next one.
+        float x = Find<Crowd>("Ann").transform.position.x;
+        Scenes.Wait(1);
+        Assert.True(Find<Crowd>("Ann").transform.position.x > x);
     }
 
     [Fact]
