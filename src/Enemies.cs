@@ -374,7 +374,7 @@ public class Enemies : MonoBehaviour
         blood.SetActive(true);
         if(OnScooter)
         {
-            Invoke("SooterDrop", 1.3f);
+            Invoke("ScooterDrop", 1.3f);
         }
         isDead = true;
         iswalking = false;
@@ -382,7 +382,7 @@ public class Enemies : MonoBehaviour
         Alerted = false;
         IsShooting = false;
         speed = 0;
-        Invoke("GameOver",2.0f);
+        Invoke("CountKill",2.0f);
         if (VipKiller || IsSquat)
         {
             anim.SetInteger("EnemyState", 10);
@@ -397,7 +397,7 @@ public class Enemies : MonoBehaviour
             Movement.Instance.CarOutofControl();
         }
     }
-    public void SooterDrop()
+    public void ScooterDrop()
     {
         transform.parent.gameObject.transform.parent.gameObject.GetComponent<Movement>().Ismoving = false;
     }
@@ -472,7 +472,7 @@ public class Enemies : MonoBehaviour
             
         }
     }
-    public void GameOver()
+    public void CountKill()
     {
         levelManager.Instance.enemiesNum--;
         if(levelManager.Instance.enemiesNum==0)

@@ -57,32 +57,32 @@ public class Movement : MonoBehaviour {
 			if (pA)
 			{
 				Vector3 heading = pointa.transform.position - transform.position;
-				Quaternion b2 = Quaternion.LookRotation(heading, Vector3.up);
-				transform.rotation = Quaternion.Slerp(transform.rotation, b2, Time.deltaTime * smooth);
+				Quaternion targetRotation = Quaternion.LookRotation(heading, Vector3.up);
+				transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
 				
 				transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
 			}
 			else if (pB)
 			{
 				Vector3 heading = pointb.transform.position - transform.position;
-				Quaternion b2 = Quaternion.LookRotation(heading, Vector3.up);
-				transform.rotation = Quaternion.Slerp(transform.rotation, b2, Time.deltaTime * smooth);
+				Quaternion targetRotation = Quaternion.LookRotation(heading, Vector3.up);
+				transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
 				
 				transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
 			}
 			else if (pC)
 			{
 				Vector3 heading = pointc.transform.position - transform.position;
-				Quaternion b2 = Quaternion.LookRotation(heading, Vector3.up);
-				transform.rotation = Quaternion.Slerp(transform.rotation, b2, Time.deltaTime * smooth);
+				Quaternion targetRotation = Quaternion.LookRotation(heading, Vector3.up);
+				transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
 				
 				transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
 			}
 			else if (pD)
 			{
 				Vector3 heading = pointd.transform.position - transform.position;
-				Quaternion b2 = Quaternion.LookRotation(heading, Vector3.up);
-				transform.rotation = Quaternion.Slerp(transform.rotation, b2, Time.deltaTime * smooth);
+				Quaternion targetRotation = Quaternion.LookRotation(heading, Vector3.up);
+				transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
 				
 				transform.position = Vector3.MoveTowards(transform.position, pointd.transform.position, Time.deltaTime * speed);
 			}

@@ -17,10 +17,10 @@ public class bloodprojector : MonoBehaviour {
 	{
 		blood.SetActive(true);
 		// After five seconds this whole object is deactivated, not just blood.
-		Invoke("ghaibhoja",5f);
+		Invoke("HideObject",5f);
 	}
 
-	void ghaibhoja()
+	void HideObject()
 	{
 		gameObject.SetActive(false);
 	}

@@ -73,18 +73,18 @@ public GameObject[] levelsinScene;
 		
 		AlertEnems();
 		crowds=GameObject.FindGameObjectsWithTag("Public");
-		for(int Nos=0;Nos<crowds.Length;Nos++)
+		for(int i=0;i<crowds.Length;i++)
 		{
-			crowds[Nos].gameObject.GetComponent<Crowd>().Running();
+			crowds[i].gameObject.GetComponent<Crowd>().Running();
 		}
 	}
 
 	public void AlertEnems()
 	{
 		enems=GameObject.FindGameObjectsWithTag("Enemies");
-		for(int Nos=0;Nos<enems.Length;Nos++)
+		for(int i=0;i<enems.Length;i++)
 		{
-			enems[Nos].gameObject.GetComponent<Enemies>().GetAlert();
+			enems[i].gameObject.GetComponent<Enemies>().GetAlert();
 		}
 		
 	}

@@ -5,10 +5,10 @@ public class loadingofffff : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Hides the shared loading image 0.9 seconds after this starts.
-		Invoke("loadkinfOf",0.9f);
+		Invoke("LoadingOff",0.9f);
 	}
 	
-	public void loadkinfOf()
+	public void LoadingOff()
 	{
 		GUIManager.Instance.LoadingImg.SetActive(false);
 	}
