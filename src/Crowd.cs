@@ -60,30 +60,26 @@ public class Crowd : MonoBehaviour
         {
             if (pA)
             {
-                Vector3 q = pointa.transform.position;
-                Quaternion targetRotation = Quaternion.LookRotation(q - transform.position, Vector3.up);
+                Quaternion targetRotation = Quaternion.LookRotation(pointa.transform.position - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
 
             }
             else if (pB)
             {
-                Vector3 q = pointb.transform.position;
-                Quaternion targetRotation = Quaternion.LookRotation(q - transform.position, Vector3.up);
+                Quaternion targetRotation = Quaternion.LookRotation(pointb.transform.position - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
             }
             else if (pC)
             {
-                Vector3 q = pointc.transform.position;
-                Quaternion targetRotation = Quaternion.LookRotation(q - transform.position, Vector3.up);
+                Quaternion targetRotation = Quaternion.LookRotation(pointc.transform.position - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
             }
             else if(pD)
             {
-                Vector3 q = pointd.transform.position;
-                Quaternion targetRotation = Quaternion.LookRotation(q - transform.position, Vector3.up);
+                Quaternion targetRotation = Quaternion.LookRotation(pointd.transform.position - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointd.transform.position, Time.deltaTime * speed);
             }

@@ -68,24 +68,21 @@ public class Enemies : MonoBehaviour
                 GUIManager.Instance.meKilled = true;
                 GUIManager.Instance.GameOver();
             }
-            Vector3 q = shootingPoint.transform.position;
-            Quaternion targetRotation = Quaternion.LookRotation(q - transform.position, Vector3.up);
+            Quaternion targetRotation = Quaternion.LookRotation(shootingPoint.transform.position - transform.position, Vector3.up);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
         }
        else if (iswalking || isRunning)
         {
             if (Alerted)
             {
-                Vector3 q = pointToRun.transform.position;
-                Quaternion targetRotation = Quaternion.LookRotation(q - transform.position, Vector3.up);
+                Quaternion targetRotation = Quaternion.LookRotation(pointToRun.transform.position - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointToRun.transform.position, Time.deltaTime * speed);
 
             }
             else if (pA)
             {
-                Vector3 q = pointa.transform.position;
-                Quaternion targetRotation = Quaternion.LookRotation(q - transform.position, Vector3.up);
+                Quaternion targetRotation = Quaternion.LookRotation(pointa.transform.position - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointa.transform.position, Time.deltaTime * speed);
 
@@ -93,22 +90,19 @@ public class Enemies : MonoBehaviour
             else if (pB)
             {
 
-                Vector3 q = pointb.transform.position;
-                Quaternion targetRotation = Quaternion.LookRotation(q - transform.position, Vector3.up);
+                Quaternion targetRotation = Quaternion.LookRotation(pointb.transform.position - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
             }
             else if (pC)
             {
-                Vector3 q = pointc.transform.position;
-                Quaternion targetRotation = Quaternion.LookRotation(q - transform.position, Vector3.up);
+                Quaternion targetRotation = Quaternion.LookRotation(pointc.transform.position - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
             }
             else if(pD)
             {
-                Vector3 q = pointd.transform.position;
-                Quaternion targetRotation = Quaternion.LookRotation(q - transform.position, Vector3.up);
+                Quaternion targetRotation = Quaternion.LookRotation(pointd.transform.position - transform.position, Vector3.up);
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointd.transform.position, Time.deltaTime * speed);
             }
@@ -210,8 +204,8 @@ public class Enemies : MonoBehaviour
                                 }
                                 else if (Snatching)
                                 {
-                                    crowdToFear[0].gameObject.GetComponent<Crowd>().IsFrightened();
-                                    crowdToFear[1].gameObject.GetComponent<Crowd>().IsFrightened();
+                                    crowdToFear[0].GetComponent<Crowd>().IsFrightened();
+                                    crowdToFear[1].GetComponent<Crowd>().IsFrightened();
                                     pB = false;
                                     pA = false;
                                     pC = false;
@@ -399,7 +393,7 @@ public class Enemies : MonoBehaviour
     }
     public void ScooterDrop()
     {
-        transform.parent.gameObject.transform.parent.gameObject.GetComponent<Movement>().Ismoving = false;
+        transform.parent.parent.GetComponent<Movement>().Ismoving = false;
     }
     public void MoveOn()
     {

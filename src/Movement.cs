@@ -215,7 +215,7 @@ public class Movement : MonoBehaviour {
 
 	public void CarOutofControl()
 	{
-		transform.gameObject.transform.forward += new Vector3(20, 0, 50);
+		transform.forward += new Vector3(20, 0, 50);
 		speed=0;
 	}
 

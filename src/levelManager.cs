@@ -75,7 +75,7 @@ public GameObject[] levelsinScene;
 		crowds=GameObject.FindGameObjectsWithTag("Public");
 		for(int i=0;i<crowds.Length;i++)
 		{
-			crowds[i].gameObject.GetComponent<Crowd>().Running();
+			crowds[i].GetComponent<Crowd>().Running();
 		}
 	}
 
@@ -84,7 +84,7 @@ public GameObject[] levelsinScene;
 		enems=GameObject.FindGameObjectsWithTag("Enemies");
 		for(int i=0;i<enems.Length;i++)
 		{
-			enems[i].gameObject.GetComponent<Enemies>().GetAlert();
+			enems[i].GetComponent<Enemies>().GetAlert();
 		}
 		
 	}
@@ -95,7 +95,7 @@ public GameObject[] levelsinScene;
 		if(enems.Length>0)
 		{
 			// Only the first enemy returned by the tag search is told to shoot.
-			enems[0].gameObject.GetComponent<Enemies>().Shoot();
+			enems[0].GetComponent<Enemies>().Shoot();
 		}
 	}
 

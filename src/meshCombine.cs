@@ -21,6 +21,6 @@ public class meshCombine : MonoBehaviour {
 		transform.GetComponent<MeshFilter>().mesh = new Mesh();
 		transform.GetComponent<MeshFilter>().mesh.CombineMeshes(combine);
 		// Turns this object back on after the loop switched it off.
-		transform.gameObject.active = true;
+		gameObject.active = true;
 	}
 }
