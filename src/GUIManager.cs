@@ -59,7 +59,7 @@ public class GUIManager : MonoBehaviour
     {
         instance = this;
         Time.timeScale = 1;
-        Screen.sleepTimeout = -1; 
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
     }
     void Start()

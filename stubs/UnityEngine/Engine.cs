@@ -245,6 +245,11 @@ namespace UnityEngine
         public static int sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public static class Random
     {
         static readonly System.Random source = new System.Random();
